@@ -1,0 +1,21 @@
+using UnityEngine;
+
+namespace GoogleMobileAds.Api
+{
+    // Interfaces
+
+    public interface IDefaultInAppPurchaseProcessor {
+        
+        void ProcessCompletedInAppPurchase(IInAppPurchaseResult result);
+        
+        /// <summary>
+        /// Decides by SKU whether a purchase counts as valid.
+        /// </summary>
+        bool IsValidPurchase(string sku);
+        string AndroidPublicKey
+        {
+            get;
+        }
+        
+    }
+}

@@ -1,0 +1,20 @@
+using UnityEngine;
+
+namespace GoogleMobileAds.Api
+{
+    // Interfaces
+
+    public interface IInAppPurchaseResult {
+
+
+        string ProductId
+        {
+            get;
+        }
+
+        /// <summary>
+        /// Completes the purchase identified by ProductId.
+        /// </summary>
+        void FinishPurchase();
+    }
+}

@@ -1,0 +1,24 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+namespace GoogleMobileAds.Common
+{
+    // Interfaces
+
+    interface ICustomNativeTemplateClient {
+
+        string GetTemplateId();
+
+        /// <summary>
+        /// Assets are looked up by key, and GetAvailableAssetNames lists the keys.
+        /// </summary>
+        byte[] GetImageByteArray(string key);
+        List<string> GetAvailableAssetNames();
+
+        string GetText(string key);
+
+        void PerformClick(string assetName);
+
+        void RecordImpression();
+    }
+}
