@@ -3,6 +3,7 @@ using System;
 using GooglePlayGames.Native;
 using GooglePlayGames.BasicApi;
 using GooglePlayGames.Native.PInvoke;
+using Com.Google.Android.Gms.Games.Stats;
 
 namespace GooglePlayGames
 {
