@@ -166,7 +166,7 @@ public static class Host
         };
     }
 
-    /// <summary>Runs one typed command; all but show and ad run a frame after what they do.</summary>
+    /// <summary>Runs one typed command: wait runs its frames, show and ad none, the rest one frame that takes them.</summary>
     public static void Do(string line)
     {
         string[] words = line.Trim().Split(' ', 2);
