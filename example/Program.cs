@@ -187,6 +187,9 @@ public static class Host
                 float[] p = rest.Split(' ').Select(s => float.Parse(s, CultureInfo.InvariantCulture)).ToArray();
                 Input.touchPosition = new Vector2(p[0], p[1]);
                 break;
+            case "lift":
+                Input.touchPosition = null;
+                break;
             case "back":
                 Input.keyDown = KeyCode.Escape;
                 break;
@@ -202,7 +205,7 @@ public static class Host
                 Show();
                 return;
             default:
-                Console.WriteLine("Commands: wait SECONDS, click Type.Method [ARG], touch X Y, back, hit OBJECT TAG, ad RESULT, show");
+                Console.WriteLine("Commands: wait SECONDS, click Type.Method [ARG], touch X Y, lift, back, hit OBJECT TAG, ad RESULT, show");
                 return;
         }
         if (!Quit) Engine.Frame(events);

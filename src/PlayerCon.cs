@@ -65,13 +65,17 @@ public class PlayerCon : MonoBehaviour{
         }
 
 
-        fingerPos = Input.GetTouch(0).position;
-        // z of 1 places the point one unit in front of the camera before the conversion to world
-        // space.
-        fingerPos.z = 1;
-        realWorldPos = Camera.main.ScreenToWorldPoint(fingerPos);
-        realWorldPos.y += PlayerPosCon;
-        PlayerTargetLevel.transform.position = realWorldPos;
+        // With no finger down the target stays where the finger was lifted.
+        if (Input.touchCount > 0)
+        {
+            fingerPos = Input.GetTouch(0).position;
+            // z of 1 places the point one unit in front of the camera before the conversion to world
+            // space.
+            fingerPos.z = 1;
+            realWorldPos = Camera.main.ScreenToWorldPoint(fingerPos);
+            realWorldPos.y += PlayerPosCon;
+            PlayerTargetLevel.transform.position = realWorldPos;
+        }
  
         // The step scales with GameSpeed, so the dot stops when GameSpeed is 0.
         transform.position = Vector3.MoveTowards(transform.position, PlayerTargetLevel.transform.position, Speed * Time.deltaTime * thelevelManegar.GameSpeed);

@@ -302,14 +302,20 @@ namespace UnityEngine
         public Vector2 position;
     }
 
-    /// <summary>The host sets where the finger rests and which key is down this frame.</summary>
+    /// <summary>The host sets where the finger rests (null while none is down) and which key is down this frame.</summary>
     public static class Input
     {
-        public static Vector2 touchPosition = new Vector2(Screen.width / 2f, Screen.height / 2f);
+        public static Vector2? touchPosition;
         public static KeyCode? keyDown;
 
+        public static int touchCount { get { return touchPosition == null ? 0 : 1; } }
         public static bool GetKeyDown(KeyCode key) { return keyDown == key; }
-        public static Touch GetTouch(int index) { return new Touch { position = touchPosition }; }
+
+        public static Touch GetTouch(int index)
+        {
+            if (index >= touchCount) throw new ArgumentException("Index out of bounds.");
+            return new Touch { position = touchPosition.Value };
+        }
     }
 
     public static class Time

@@ -265,9 +265,12 @@ public class GameTests : IDisposable
         Level("LE1");
         Transform player = GameObject.Find("Player").transform, trap = GameObject.Find("Trap").transform;
         float trapY = trap.position.y;
-        Do("touch 1080 960", "wait 0.1");
-        Assert.True(player.position.x > 0);
-        Do("wait 1");
+        Do("touch 1080 960", "wait 0.08");
+        float x = player.position.x;
+        Assert.True(x > 0);
+        // A lifted finger leaves the target where it was, and the dot goes on to it.
+        Do("lift", "wait 1");
+        Assert.True(player.position.x > x);
         // LE1's traps fall 2 units a second, and the level is 40 long.
         Assert.Equal(trapY - 2.2f, trap.position.y, 1);
         Assert.Equal("5%", Find<LevelsSelectionManager>().NespaText.text);
