@@ -7,8 +7,6 @@ using Com.Google.Android.Gms.Games.Stats;
 
 namespace GooglePlayGames
 {
-    // Interfaces
-
     interface IClientImpl {
 
         PlatformConfiguration CreatePlatformConfiguration();

@@ -2,8 +2,6 @@ using UnityEngine;
 
 namespace GoogleMobileAds.Api
 {
-    // Interfaces
-
     public interface IInAppPurchaseResult {
 
 

@@ -4,13 +4,9 @@ using GoogleMobileAds.Api;
 
 namespace GoogleMobileAds.Common
 {
-    // Interfaces
-
     interface IAdLoaderClient {
         
         event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
-        
-        // Events
         event EventHandler<CustomNativeEventArgs> OnCustomNativeTemplateAdLoaded;
 
 

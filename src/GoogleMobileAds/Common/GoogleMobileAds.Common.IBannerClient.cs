@@ -4,16 +4,12 @@ using GoogleMobileAds.Api;
 
 namespace GoogleMobileAds.Common
 {
-    // Interfaces
-
     interface IBannerClient {
 
         /// <summary>
         /// Lifecycle events of the banner; load results are reported here rather than returned.
         /// </summary>
         event EventHandler<System.EventArgs> OnAdLoaded;
-        
-        // Events
         event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
         event EventHandler<System.EventArgs> OnAdOpening;
         event EventHandler<System.EventArgs> OnAdClosed;

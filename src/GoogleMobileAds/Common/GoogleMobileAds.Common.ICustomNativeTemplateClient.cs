@@ -3,8 +3,6 @@ using System.Collections.Generic;
 
 namespace GoogleMobileAds.Common
 {
-    // Interfaces
-
     interface ICustomNativeTemplateClient {
 
         string GetTemplateId();

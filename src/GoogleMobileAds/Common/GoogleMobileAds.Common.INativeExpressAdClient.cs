@@ -4,16 +4,12 @@ using GoogleMobileAds.Api;
 
 namespace GoogleMobileAds.Common
 {
-    // Interfaces
-
     interface INativeExpressAdClient {
 
         /// <summary>
         /// Same lifecycle events as the banner client.
         /// </summary>
         event EventHandler<System.EventArgs> OnAdLoaded;
-        
-        // Events
         event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
         event EventHandler<System.EventArgs> OnAdOpening;
         event EventHandler<System.EventArgs> OnAdClosed;

@@ -2,8 +2,6 @@ using UnityEngine;
 
 namespace Com.Google.Android.Gms.Common.Api
 {
-    // Interfaces
-
     public interface Result {
 
         /// <summary>

@@ -3,12 +3,10 @@ using Com.Google.Android.Gms.Common.Api;
 
 namespace Com.Google.Android.Gms.Games.Stats
 {
-    // Interfaces
-
+    /// <summary>
+    /// Read-only player statistics, each exposed through a getter.
+    /// </summary>
     public interface PlayerStats {
-        /// <summary>
-        /// Read-only player statistics, each exposed through a getter.
-        /// </summary>
         float getAverageSessionLength();
         float getChurnProbability();
         int getDaysSinceLastPlayed();
