@@ -15,6 +15,6 @@ namespace Com.Google.Android.Gms.Common.Api
         /// <summary>
         /// Receives a result of the constrained type R.
         /// </summary>
-        void onResult(R arg_Result_1);
+        void onResult(R result);
     }
 }
