@@ -41,7 +41,7 @@ public class PowerAdPanel : MonoBehaviour {
 
         if (Advertisement.IsReady())
         {
-            Advertisement.Show("rewardedVideo", new ShowOptions() { resultCallback = HandleAdResult1 });
+            Advertisement.Show("rewardedVideo", new ShowOptions() { resultCallback = HandleAdResultGameSpeedLess });
 
         }
 
@@ -76,7 +76,7 @@ public class PowerAdPanel : MonoBehaviour {
     }
 
 
-    void HandleAdResult1(ShowResult result)
+    void HandleAdResultGameSpeedLess(ShowResult result)
     {
 
         switch (result)
